@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class LineRemoval : MonoBehaviour {
+
+	private Transform p;
+
+	void Start () {
+		
+	}
+
+	void OnMouseDown(){
+	}
+
+	/// <summary>
+	/// Fires only when released over the same collider, and never while paused. Destroys the
+	/// parent, so the whole line goes.
+	/// </summary>
+	void OnMouseUpAsButton(){
+		if (Time.timeScale>0) {
+			
+			p = transform.parent;
+		
+			Destroy (p.gameObject);
+
+		}
+	}
+
+	void Update () {
+
+	}
+}

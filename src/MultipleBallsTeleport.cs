@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class MultipleBallsTeleport : MonoBehaviour {
+	public GameObject otherObject;
+
+	void OnTriggerEnter2D(Collider2D collider){
+		
+		// Only the three big ball tags teleport. Other colliders pass through.
+		if (collider.gameObject.tag == "YellowBigBall" || collider.gameObject.tag == "BlueBigBall" || collider.gameObject.tag == "BlackBigBall")
+		{
+			// A SoundBoolean of 0 means sound is on.
+			if (PlayerPrefs.GetInt("SoundBoolean") == 0)
+			base.gameObject.GetComponent<AudioSource> ().Play ();
+			
+			base.gameObject.GetComponent<Animation>().Play();	
+			otherObject.gameObject.GetComponent<Animation>().Play();
+
+			// The ball keeps its velocity and appears at the other portal's position.
+			collider.transform.position = otherObject.transform.position;
+			
+			if (collider.gameObject.tag == "BlueBigBall") 
+			{	collider.gameObject.tag = "BlueBigBall";	}
+			else if (collider.gameObject.tag == "YellowBigBall") 
+			{	collider.gameObject.tag = "YellowBigBall";	}
+			else if (collider.gameObject.tag == "BlackBigBall") 
+			{	collider.gameObject.tag = "BlackBigBall";	}
+		}
+	}
+}

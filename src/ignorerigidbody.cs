@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Both callbacks are empty, so this component has no behaviour.
+/// </summary>
+public class ignorerigidbody : MonoBehaviour {
+
+    void Start() {}
+    // Update is called once per frame
+    void Update () {	}
+}
