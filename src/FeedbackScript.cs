@@ -13,6 +13,7 @@ public class FeedbackScript : MonoBehaviour {
     public InputField youremail, subject, message;
     public GameObject FeedBackPanel, StartScreen;
     public GameObject txtError;
+    public string smtpServerName = "smtp.gmail.com";
 
     void Start () {
         txtError.GetComponent<Text> ().text=string.Empty;
@@ -62,7 +63,7 @@ public class FeedbackScript : MonoBehaviour {
            
             // Port 587 with EnableSsl uses STARTTLS. Send blocks until the server replies, and an
             // exception leaves the form filled in.
-            SmtpClient smtpServer = new SmtpClient("smtp.gmail.com");
+            SmtpClient smtpServer = new SmtpClient(smtpServerName);
             smtpServer.Port = 587;
             smtpServer.Credentials = new System.Net.NetworkCredential("feedback@mail.example", "<SMTP_PASSWORD>") as ICredentialsByHost;
  
@@ -110,7 +111,7 @@ public class FeedbackScript : MonoBehaviour {
         mail.Subject = "Brain It Dots";
         mail.Body = " Thankyou so much for your feedback. " + "\n \n " + "Regards, \n Team BrainItDots" ;
 
-        SmtpClient smtpServer = new SmtpClient("smtp.gmail.com");
+        SmtpClient smtpServer = new SmtpClient(smtpServerName);
         smtpServer.Port = 587;
         smtpServer.Credentials = new System.Net.NetworkCredential("noreply@mail.example", "<SMTP_PASSWORD>") as ICredentialsByHost;
 

@@ -342,7 +342,7 @@ public class AddControllertoCamera : MonoBehaviour
         if (Advertisement.IsReady("rewardedVideo"))
         {
             var options = new ShowOptions { resultCallback = AdCallbackhandler };
-            Advertisement.Show("rewardedVideo");
+            Advertisement.Show("rewardedVideo", options);
 
             GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
 
