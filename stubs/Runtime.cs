@@ -103,7 +103,7 @@ namespace UnityEngine
 	public class Rigidbody2D : Component { }
 
 	public enum KeyCode { None, Escape }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	/// <summary>The example sets the pointer and keys; the one-frame flags clear after each frame.</summary>
 	public static class Input
