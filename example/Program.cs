@@ -80,6 +80,7 @@ public static class Game
 				break;
 			case "ads":
 				Advertisement.Ready = words[1] == "unity";
+				Advertisement.Result = words.Length > 2 ? Enum.Parse<ShowResult>(words[2], true) : ShowResult.Finished;
 				RewardBasedVideoAd.Ready = words[1] == "admob";
 				break;
 			case "pref":

@@ -94,6 +94,7 @@ public static class Scenes
 		camera.tag = "MainCamera";
 		camera.gameObject.AddComponent<hidebanner>();
 		if (level > 300) camera.gameObject.AddComponent<DrawingMouseLine300Onwards>().enabled = false;
+		else if (level == 215) camera.gameObject.AddComponent<DrawingMouseLineBlack>().enabled = false;
 		else if (level > 200) camera.gameObject.AddComponent<DrawingMouseLine>().enabled = false;
 		Make<EventSystem>("EventSystem");
 		Make("emptyPos");

@@ -20,7 +20,7 @@ public class AdsManager : MonoBehaviour
 
     public void btnAdPlus()
     {
-        if (PlayerPrefs.GetInt("Stars") > 0)
+        if (PlayerPrefs.GetInt("Stars") >= 10)
         {
             // Costs 10 stars. It marks the next level unlocked (its number as key, value 1) and
             // restores timeScale before loading.

@@ -49,7 +49,7 @@ public class FeedbackScript : MonoBehaviour {
         {
 
 
-            MailMessage mail = new MailMessage();
+            using MailMessage mail = new MailMessage();
 
             // MailAddress throws FormatException on a malformed address, which ends the coroutine
             // before anything is sent.
@@ -63,7 +63,7 @@ public class FeedbackScript : MonoBehaviour {
            
             // Port 587 with EnableSsl uses STARTTLS. Send blocks until the server replies, and an
             // exception leaves the form filled in.
-            SmtpClient smtpServer = new SmtpClient(smtpServerName);
+            using SmtpClient smtpServer = new SmtpClient(smtpServerName);
             smtpServer.Port = 587;
             smtpServer.Credentials = new System.Net.NetworkCredential("feedback@mail.example", "<SMTP_PASSWORD>") as ICredentialsByHost;
  
@@ -74,6 +74,8 @@ public class FeedbackScript : MonoBehaviour {
             // The thank-you goes to the typed address, so it must run before the fields are
             // cleared.
             SendToUser();
+            // "Sent" follows 3 s after both mails have gone, so a failed send never shows it.
+            Invoke("setsent", 3f);
             youremail.text = string.Empty;
             subject.text =string.Empty;
             message.text = string.Empty;
@@ -90,8 +92,6 @@ public class FeedbackScript : MonoBehaviour {
         public void Send_Mail(){
             
                txtError.GetComponent<Text>().text = "Sending...";
-            // "Sent" is set by a 3 s timer, not by the send itself.
-            Invoke("setsent", 3f);
 
             StartCoroutine(SendMail());
 
@@ -104,14 +104,14 @@ public class FeedbackScript : MonoBehaviour {
 
     void SendToUser()
     {
-        MailMessage mail = new MailMessage();
+        using MailMessage mail = new MailMessage();
 
         mail.From = new MailAddress(youremail.text);
         mail.To.Add(youremail.text);
         mail.Subject = "Brain It Dots";
         mail.Body = " Thankyou so much for your feedback. " + "\n \n " + "Regards, \n Team BrainItDots" ;
 
-        SmtpClient smtpServer = new SmtpClient(smtpServerName);
+        using SmtpClient smtpServer = new SmtpClient(smtpServerName);
         smtpServer.Port = 587;
         smtpServer.Credentials = new System.Net.NetworkCredential("noreply@mail.example", "<SMTP_PASSWORD>") as ICredentialsByHost;
 

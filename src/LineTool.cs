@@ -27,7 +27,7 @@ public class LineTool : MonoBehaviour
         {
             MainCamera.GetComponent<DrawingMouseLine1_200>().enabled = true;
         }
-        else if (LevelName > 200 && LevelName <= 300 && LevelName != 216)
+        else if (LevelName > 200 && LevelName <= 300 && LevelName != 215)
         {
             MainCamera.GetComponent<DrawingMouseLine>().enabled = true;
         }

@@ -327,9 +327,10 @@ public class AddControllertoCamera : MonoBehaviour
 	/// </summary>
 	int LevelName = 0;
 	/// <summary>
-	/// Prepares the video, then shows a rewarded ad if one is ready. Otherwise it tries
-	/// MyAdsManager's rewarded video, and after that plays the solution directly if it is already
-	/// prepared. Each path opens ShowSolutionPanel by scaling it to 1 and hides the ad panel.
+	/// Prepares the video, then shows a rewarded ad if one is ready, and AdCallbackhandler opens
+	/// the solution once the ad is finished. Otherwise it tries MyAdsManager's rewarded video, and
+	/// after that plays the solution directly if it is already prepared. Each of these two paths
+	/// opens ShowSolutionPanel by scaling it to 1 and hides the ad panel.
 	/// </summary>
 	public void btnShowSolutions()
 	{
@@ -343,19 +344,6 @@ public class AddControllertoCamera : MonoBehaviour
         {
             var options = new ShowOptions { resultCallback = AdCallbackhandler };
             Advertisement.Show("rewardedVideo", options);
-
-            GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
-
-
-            int qam = int.Parse(Application.loadedLevelName) - 1;
-
-            GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[qam];
-
-            GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().Play();
-
-
-            btnBackAds();
-            Debug.Log("ABC");
 
 
 

@@ -15,13 +15,14 @@ namespace UnityEngine.Advertisements
 	public static class Advertisement
 	{
 		public static bool Ready;
+		public static ShowResult Result;
 		public static bool IsReady(string placementId) => Ready;
 
-		/// <summary>The ad is watched to its end, so the result is Finished.</summary>
+		/// <summary>The ad ends with the result the example set, Finished unless it said otherwise.</summary>
 		public static void Show(string placementId, ShowOptions options = null)
 		{
 			Console.WriteLine("Unity ad shows: " + placementId);
-			options?.resultCallback?.Invoke(ShowResult.Finished);
+			options?.resultCallback?.Invoke(Result);
 		}
 	}
 }

@@ -148,7 +148,7 @@ public class JobTests
 	{
 		Open("menu");
 		int before = MailServer.Mails.Count;
-		Run("click btnFeedback", "type youremail " + address, "type message " + message, "click btnSend", "wait 0.1");
+		Run("click btnFeedback", "type youremail " + address, "type message " + message, "click btnSend", "wait 3.1");
 		Assert.Equal(shown, Get<Text>("txtError").text);
 		Assert.Equal(before, MailServer.Mails.Count);
 		Run("click btnBack");
@@ -238,6 +238,8 @@ public class JobTests
 
 	[Theory]
 	[InlineData(150, typeof(DrawingMouseLine1_200))]
+	[InlineData(215, typeof(DrawingMouseLineBlack))]
+	[InlineData(216, typeof(DrawingMouseLine))]
 	[InlineData(250, typeof(DrawingMouseLine))]
 	[InlineData(350, typeof(DrawingMouseLine300Onwards))]
 	public void LineToolEnablesTheLevelsScriptAndStopsErasing(int level, Type script)
@@ -296,7 +298,8 @@ public class JobTests
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal("6", Application.loadedLevelName);
 
-		Run("pref Stars 0", "click btnAdPlus");
+		Run("pref Stars 9", "click btnAdPlus");
+		Assert.Equal(9, PlayerPrefs.GetInt("Stars"));
 		Assert.Equal("6", Application.loadedLevelName);
 		Assert.Equal(1, Get<Text>("txtError1").color.a);
 		Run("click btnBack");
@@ -305,7 +308,7 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData("unity", "Unity ad shows: rewardedVideo", 2)]
+	[InlineData("unity", "Unity ad shows: rewardedVideo", 1)]
 	[InlineData("admob", "AdMob rewarded video shows: admob-rewarded", 1)]
 	[InlineData("none", "", 1)]
 	public void EachSolutionPathOpensTheVideo(string ad, string shown, int opened)
@@ -317,6 +320,15 @@ public class JobTests
 		Assert.Equal(new Vector3(1, 1, 1), GameObject.Find("ShowSolutionPanel").transform.localScale);
 		Assert.True(Get<VideoPlayer>("VideoPlayer_2").isPlaying);
 		Assert.False(Get<CanvasGroup>("videoAdPanel").interactable);
+	}
+
+	[Fact]
+	public void ASkippedUnityAdOpensNoSolution()
+	{
+		Open("5");
+		Run("ads unity skipped", "click btnShowSolutions");
+		Assert.Equal(new Vector3(0, 0, 0), GameObject.Find("ShowSolutionPanel").transform.localScale);
+		Assert.True(Get<CanvasGroup>("videoAdPanel").interactable);
 	}
 
 	[Fact]
