@@ -65,7 +65,7 @@ public class FeedbackScript : MonoBehaviour {
             // exception leaves the form filled in.
             using SmtpClient smtpServer = new SmtpClient(smtpServerName);
             smtpServer.Port = 587;
-            smtpServer.Credentials = new System.Net.NetworkCredential("feedback@mail.example", "<SMTP_PASSWORD>") as ICredentialsByHost;
+            smtpServer.Credentials = new NetworkCredential("feedback@mail.example", "<SMTP_PASSWORD>");
  
             smtpServer.EnableSsl = true;
 
@@ -113,7 +113,7 @@ public class FeedbackScript : MonoBehaviour {
 
         using SmtpClient smtpServer = new SmtpClient(smtpServerName);
         smtpServer.Port = 587;
-        smtpServer.Credentials = new System.Net.NetworkCredential("noreply@mail.example", "<SMTP_PASSWORD>") as ICredentialsByHost;
+        smtpServer.Credentials = new NetworkCredential("noreply@mail.example", "<SMTP_PASSWORD>");
 
         smtpServer.EnableSsl = true;
 

@@ -10,10 +10,10 @@ public class MultipleBallsTeleport : MonoBehaviour {
 		{
 			// A SoundBoolean of 0 means sound is on.
 			if (PlayerPrefs.GetInt("SoundBoolean") == 0)
-			base.gameObject.GetComponent<AudioSource> ().Play ();
+			gameObject.GetComponent<AudioSource> ().Play ();
 			
-			base.gameObject.GetComponent<Animation>().Play();	
-			otherObject.gameObject.GetComponent<Animation>().Play();
+			gameObject.GetComponent<Animation>().Play();	
+			otherObject.GetComponent<Animation>().Play();
 
 			// The ball keeps its velocity and appears at the other portal's position.
 			collider.transform.position = otherObject.transform.position;

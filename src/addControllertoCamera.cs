@@ -311,7 +311,7 @@ public class AddControllertoCamera : MonoBehaviour
 		// local origin.
 		GameObject.Find("Peas").GetComponent<SpriteRenderer>().sprite = null;
 		GameObject Generator = Instantiate(PeaGenerator);
-		Generator.transform.parent = GameObject.Find("Peas").transform.GetChild(0).transform;
+		Generator.transform.parent = GameObject.Find("Peas").transform.GetChild(0);
 		Generator.transform.localPosition = new Vector3(0, 0, 0);
 
 
