@@ -25,8 +25,7 @@ public class AdsManager : MonoBehaviour
             // Costs 10 stars. It marks the next level unlocked (its number as key, value 1) and
             // restores timeScale before loading.
             PlayerPrefs.SetInt("Stars", PlayerPrefs.GetInt("Stars") - 10);
-            int currLev = int.Parse(Application.loadedLevelName);
-            int nextLevel = currLev + 1;
+            int nextLevel = int.Parse(Application.loadedLevelName) + 1;
             Time.timeScale = 1;
             PlayerPrefs.SetInt(nextLevel.ToString(), 1);
             Application.LoadLevel(nextLevel.ToString());

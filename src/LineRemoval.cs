@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class LineRemoval : MonoBehaviour {
 
-	private Transform p;
-
 	void Start () {
 		
 	}
@@ -17,10 +15,7 @@ public class LineRemoval : MonoBehaviour {
 	/// </summary>
 	void OnMouseUpAsButton(){
 		if (Time.timeScale>0) {
-			
-			p = transform.parent;
-		
-			Destroy (p.gameObject);
+			Destroy (transform.parent.gameObject);
 
 		}
 	}

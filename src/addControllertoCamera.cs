@@ -147,8 +147,7 @@ public class AddControllertoCamera : MonoBehaviour
 		PencilPanel.SetActive(false);
 		PeasObj.SetActive(true);
 		Time.timeScale = 0;
-		 DrawingMouseLine1_200 ScriptRef = FindObjectOfType<DrawingMouseLine1_200>();
-		ScriptRef.lineMaterial= CamMaterial;
+		FindObjectOfType<DrawingMouseLine1_200>().lineMaterial = CamMaterial;
 		
 
 	}
