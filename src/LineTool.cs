@@ -7,36 +7,36 @@ public class LineTool : MonoBehaviour
     /// </summary>
     public static bool _flag = false;
     public GameObject MainCamera;
-    int LevelName;
+    int LevelNumber;
     // Use this for initialization
     void Start()
     {
         MainCamera = GameObject.Find("Main Camera");
         // Scene names must be plain integers, or int.Parse throws here.
-        LevelName = int.Parse(Application.loadedLevelName);
+        LevelNumber = int.Parse(Application.loadedLevelName);
 
         // Moves the tool to x = 2 except on these listed levels.
-        if(LevelName != 134 && LevelName != 135 && LevelName != 136 && LevelName != 138 && LevelName != 141 && LevelName != 142 && LevelName != 143 && LevelName != 144 && LevelName != 147 && LevelName != 170)
+        if(LevelNumber != 134 && LevelNumber != 135 && LevelNumber != 136 && LevelNumber != 138 && LevelNumber != 141 && LevelNumber != 142 && LevelNumber != 143 && LevelNumber != 144 && LevelNumber != 147 && LevelNumber != 170)
         transform.position = new Vector3(2, transform.position.y, transform.position.z);
     }
 
     void OnMouseDown()
     {
         // The level number decides which drawing component on the main camera turns on.
-        if (LevelName <= 200)
+        if (LevelNumber <= 200)
         {
             MainCamera.GetComponent<DrawingMouseLine1_200>().enabled = true;
         }
-        else if (LevelName > 200 && LevelName <= 300 && LevelName != 215)
+        else if (LevelNumber > 200 && LevelNumber <= 300 && LevelNumber != 215)
         {
             MainCamera.GetComponent<DrawingMouseLine>().enabled = true;
         }
-        else if (LevelName == 215)
+        else if (LevelNumber == 215)
         {
             MainCamera.GetComponent<DrawingMouseLineBlack>().enabled = true;
 
         }
-        else if (LevelName > 300)
+        else if (LevelNumber > 300)
         {
             MainCamera.GetComponent<DrawingMouseLine300Onwards>().enabled = true;
 

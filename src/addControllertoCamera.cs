@@ -24,7 +24,7 @@ public class AddControllertoCamera : MonoBehaviour
 	public GameObject PencilPanel, PeasObj;
 
 	public Material CamMaterial;
-	GameObject CheckemptyPOS;
+	GameObject emptyPos;
 	public GameObject TxtCounterPrefab, PeaGenerator, Ball1,Ball2;
 	public  string AdmobAppID, RewardedVideoID;
 
@@ -33,12 +33,12 @@ public class AddControllertoCamera : MonoBehaviour
 		instance = this;
 	}
 	/// <summary>
-	/// Level scenes are named by their number, so level 7 loads scene "8". LevelName is set in
+	/// Level scenes are named by their number, so level 7 loads scene "8". LevelNumber is set in
 	/// Start.
 	/// </summary>
 	public void btnNextLevel()
 	{
-		Application.LoadLevel((LevelName + 1).ToString());
+		Application.LoadLevel((LevelNumber + 1).ToString());
 	}
 	public void btnSelectPencil()
 	{
@@ -173,9 +173,9 @@ public class AddControllertoCamera : MonoBehaviour
 		 // Preloads the solution only when a network is reachable.
 		 if(Application.internetReachability!=NetworkReachability.NotReachable)
 		{
-            int qam = int.Parse(Application.loadedLevelName)-1;
+            int levelIndex = int.Parse(Application.loadedLevelName)-1;
 
-            GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[qam];
+            GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[levelIndex];
 
             GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().prepareCompleted += VideoPlayer_prepareCompleted;
 			GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().Prepare();
@@ -263,7 +263,7 @@ public class AddControllertoCamera : MonoBehaviour
 		// The camera may already carry DrawingMouseLine1_200 from the scene. Either way it
 		// receives the current material and the emptyPos object.
 		DrawingMouseLine1_200 TouchableScript = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>();
-		CheckemptyPOS =GameObject.Find("emptyPos");
+		emptyPos =GameObject.Find("emptyPos");
 
         if (TouchableScript == null)
         {
@@ -272,7 +272,7 @@ public class AddControllertoCamera : MonoBehaviour
 
 
 
-            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>().emptyPos = CheckemptyPOS;
+            GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>().emptyPos = emptyPos;
 
 
         }
@@ -281,20 +281,20 @@ public class AddControllertoCamera : MonoBehaviour
 			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>().lineMaterial = CamMaterial;
 
 
-			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>().emptyPos = CheckemptyPOS;
+			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>().emptyPos = emptyPos;
 		}
 		
 
 
 		// Levels up to 200 use DrawingMouseLine1_200. Above 200, DrawingMouseLine is enabled only
 		// if the camera already has one.
-		LevelName = int.Parse(Application.loadedLevelName);
+		LevelNumber = int.Parse(Application.loadedLevelName);
 
-		if (LevelName <= 200)
+		if (LevelNumber <= 200)
 		{
 			GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine1_200>().enabled = true;
 		}
-		if (LevelName > 200)
+		if (LevelNumber > 200)
 		{
 			if(GameObject.FindGameObjectWithTag("MainCamera").GetComponent<DrawingMouseLine>())
 			{
@@ -305,7 +305,7 @@ public class AddControllertoCamera : MonoBehaviour
 		}
 
 
-		Debug.Log(LevelName);
+		Debug.Log(LevelNumber);
 		// Clears the Peas sprite and places a fresh PeaGenerator under its first child at the
 		// local origin.
 		GameObject.Find("Peas").GetComponent<SpriteRenderer>().sprite = null;
@@ -324,7 +324,7 @@ public class AddControllertoCamera : MonoBehaviour
 	/// <summary>
 	/// Parsed from the scene name in Start, and 0 until then.
 	/// </summary>
-	int LevelName = 0;
+	int LevelNumber = 0;
 	/// <summary>
 	/// Prepares the video, then shows a rewarded ad if one is ready, and AdCallbackhandler opens
 	/// the solution once the ad is finished. Otherwise it tries MyAdsManager's rewarded video, and
@@ -360,9 +360,9 @@ public class AddControllertoCamera : MonoBehaviour
                     GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
 
 
-                    int qam = int.Parse(Application.loadedLevelName) - 1;
+                    int levelIndex = int.Parse(Application.loadedLevelName) - 1;
 
-                    GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[qam];
+                    GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[levelIndex];
 
                     GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().Play();
 
@@ -379,9 +379,9 @@ public class AddControllertoCamera : MonoBehaviour
                         GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
 
 
-                        int qam = int.Parse(Application.loadedLevelName) - 1;
+                        int levelIndex = int.Parse(Application.loadedLevelName) - 1;
 
-                        GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[qam];
+                        GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[levelIndex];
 
                         GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().Play();
 
@@ -411,9 +411,9 @@ public class AddControllertoCamera : MonoBehaviour
                 GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
 
 
-                int qam = int.Parse(Application.loadedLevelName) - 1;
+                int levelIndex = int.Parse(Application.loadedLevelName) - 1;
 
-                GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[qam];
+                GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().url = SolutionLinks[levelIndex];
 
                 GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().Play();
 
