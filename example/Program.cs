@@ -105,7 +105,7 @@ public static class Game
 	{
 		if (!t.gameObject.activeSelf) return;
 		var tag = t.tag == "Untagged" ? "" : $" [{t.tag}]";
-		var scale = t.localScale == new Vector3(1, 1, 1) ? "" : " scale " + t.localScale;
+		var scale = t.localScale == Vector3.one ? "" : " scale " + t.localScale;
 		Console.WriteLine($"{indent}{t.name}{tag} {t.position}{scale}: {string.Join("; ", t.gameObject.GetComponents<Component>().Skip(1))}");
 		for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
 	}

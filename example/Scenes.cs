@@ -122,17 +122,17 @@ public static class Scenes
 		Make<LevelNameScript>("txtLevelName", canvas).gameObject.AddComponent<Text>();
 		Make<Text>("txtStars", canvas);
 		var complete = Make("LevelCompletePanel", canvas);
-		complete.transform.localScale = new Vector3(0, 0, 0);
+		complete.transform.localScale = Vector3.zero;
 		Make("btnNextLevel", complete, controller.btnNextLevel);
 
 		var ads = Make<CanvasGroup>("videoAdPanel", canvas).gameObject;
-		Make<Text>("txtError1", ads).color = new Color(0, 0, 0, 0);
+		Make<Text>("txtError1", ads).color = Color.clear;
 		Make("btnShowSolutions", ads, controller.btnShowSolutions);
 		Make("btnAdPlus", ads, stars.btnAdPlus);
 		Make("btnBack", ads, stars.btnBack);
 		Make("btnBackAds", ads, controller.btnBackAds);
 		var solution = Make("ShowSolutionPanel", canvas);
-		solution.transform.localScale = new Vector3(0, 0, 0);
+		solution.transform.localScale = Vector3.zero;
 		Make<VideoPlayer>("VideoPlayer_2", solution);
 		Make<btnBackCanvas>("btnBackCanvas", canvas);
 

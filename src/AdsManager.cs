@@ -33,7 +33,7 @@ public class AdsManager : MonoBehaviour
         else
         {
             // Alpha 1 reveals the error text, and btnBack hides it again with alpha 0.
-            GameObject.Find("txtError1").GetComponent<Text>().color = new Color(0, 0, 0, 1); ;
+            GameObject.Find("txtError1").GetComponent<Text>().color = Color.black;
         }
        
     }
@@ -42,7 +42,7 @@ public class AdsManager : MonoBehaviour
     {
         GameObject.Find("videoAdPanel").GetComponent<CanvasGroup>().alpha = 0;
         GameObject.Find("videoAdPanel").GetComponent<CanvasGroup>().interactable = false;
-        GameObject.Find("txtError1").GetComponent<Text>().color = new Color(0, 0, 0, 0); ;
+        GameObject.Find("txtError1").GetComponent<Text>().color = Color.clear;
 
     }
 

@@ -311,7 +311,7 @@ public class AddControllertoCamera : MonoBehaviour
 		GameObject.Find("Peas").GetComponent<SpriteRenderer>().sprite = null;
 		GameObject Generator = Instantiate(PeaGenerator);
 		Generator.transform.parent = GameObject.Find("Peas").transform.GetChild(0);
-		Generator.transform.localPosition = new Vector3(0, 0, 0);
+		Generator.transform.localPosition = Vector3.zero;
 
 
 	}
@@ -357,7 +357,7 @@ public class AddControllertoCamera : MonoBehaviour
                 if (MyAdsManager.instance.rewardBasedVideo.IsLoaded())
                 {
                     MyAdsManager.instance.rewardBasedVideo.Show();
-                    GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
+                    GameObject.Find("ShowSolutionPanel").transform.localScale = Vector3.one;
 
 
                     int levelIndex = int.Parse(Application.loadedLevelName) - 1;
@@ -376,7 +376,7 @@ public class AddControllertoCamera : MonoBehaviour
 
                     if (GameObject.Find("VideoPlayer_2").GetComponent<VideoPlayer>().isPrepared)
                     {
-                        GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
+                        GameObject.Find("ShowSolutionPanel").transform.localScale = Vector3.one;
 
 
                         int levelIndex = int.Parse(Application.loadedLevelName) - 1;
@@ -408,7 +408,7 @@ public class AddControllertoCamera : MonoBehaviour
         {
             case ShowResult.Finished:
 
-                GameObject.Find("ShowSolutionPanel").transform.localScale = new Vector3(1, 1, 1);
+                GameObject.Find("ShowSolutionPanel").transform.localScale = Vector3.one;
 
 
                 int levelIndex = int.Parse(Application.loadedLevelName) - 1;

@@ -16,7 +16,7 @@ public class hidebanner : MonoBehaviour
 	{
 		// Checked first, so a full-size completion panel hides the banner even on levels that
 		// would otherwise show it. Find runs twice each frame.
-		if (GameObject.Find("LevelCompletePanel") && GameObject.Find("LevelCompletePanel").transform.localScale == new Vector3(1, 1, 1))
+		if (GameObject.Find("LevelCompletePanel") && GameObject.Find("LevelCompletePanel").transform.localScale == Vector3.one)
 		{
 			// The ads manager may not exist yet, so every call is guarded.
 			if (MyAdsManager.instance)

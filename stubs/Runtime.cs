@@ -9,6 +9,8 @@ namespace UnityEngine
 {
 	public record struct Vector3(float x, float y, float z)
 	{
+		public static Vector3 zero => new Vector3(0, 0, 0);
+		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
@@ -25,6 +27,7 @@ namespace UnityEngine
 		public static Color cyan => new Color(0, 1, 1);
 		public static Color black => new Color(0, 0, 0);
 		public static Color white => new Color(1, 1, 1);
+		public static Color clear => new Color(0, 0, 0, 0);
 		public override string ToString() => $"RGBA({r:0.###}, {g:0.###}, {b:0.###}, {a:0.###})";
 	}
 

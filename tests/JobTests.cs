@@ -317,7 +317,7 @@ public class JobTests
 		Run("ads " + ad, "click btnShowSolutions");
 		Assert.Contains(shown, output.ToString());
 		Assert.Equal(opened, output.ToString().Split('\n').Count(l => l.Trim() == "ABC"));
-		Assert.Equal(new Vector3(1, 1, 1), GameObject.Find("ShowSolutionPanel").transform.localScale);
+		Assert.Equal(Vector3.one, GameObject.Find("ShowSolutionPanel").transform.localScale);
 		Assert.True(Get<VideoPlayer>("VideoPlayer_2").isPlaying);
 		Assert.False(Get<CanvasGroup>("videoAdPanel").interactable);
 	}
@@ -327,7 +327,7 @@ public class JobTests
 	{
 		Open("5");
 		Run("ads unity skipped", "click btnShowSolutions");
-		Assert.Equal(new Vector3(0, 0, 0), GameObject.Find("ShowSolutionPanel").transform.localScale);
+		Assert.Equal(Vector3.zero, GameObject.Find("ShowSolutionPanel").transform.localScale);
 		Assert.True(Get<CanvasGroup>("videoAdPanel").interactable);
 	}
 
@@ -347,7 +347,7 @@ public class JobTests
 		Assert.DoesNotContain("appears", output.ToString());
 		Run("pref ShowAds 0");
 		Assert.EndsWith("7\nAdMob banner admob-banner appears\n", output.ToString());
-		GameObject.Find("LevelCompletePanel").transform.localScale = new Vector3(1, 1, 1);
+		GameObject.Find("LevelCompletePanel").transform.localScale = Vector3.one;
 		Run("wait 0.1");
 		Assert.EndsWith("AdMob banner admob-banner goes\n", output.ToString());
 	}
